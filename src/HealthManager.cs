@@ -1,0 +1,47 @@
+    using UnityEngine;
+using UnityEngine.UI;
+
+public class HealthManager : MonoBehaviour {
+
+    private float floatCounter;
+	private int intCounter=10;
+	public Image healthBar;
+	public LevelManager levelManager;
+
+    // Use this for initialization
+    void Start ()
+    {
+
+    }
+	// Update is called once per frame
+	void Update () {
+		ScaleBar();
+	}
+		
+	void OnCollisionEnter (Collision C) {
+		Debug.Log("OnCollisionEnter");
+		// Only impacts faster than 2 count, and each one takes one of ten hits.
+		if(C.relativeVelocity.magnitude>2){
+			Handheld.Vibrate();
+    		intCounter--;
+			
+			// The equality check fires levelFailed only on the tenth hit; later hits push the
+			// counter below zero.
+			if(intCounter==0){
+				// game Over	
+				levelManager.levelFailed(this.gameObject);
+			}
+		}
+	}
+	void ScaleBar(){
+		// to scale down the size of the hd value
+		if(healthBar!=null){
+			floatCounter=intCounter;
+			Vector3 scale=healthBar.rectTransform.localScale;
+			// Fill is hits left over ten, so 7 left gives 0.7.
+			scale.x=(float)floatCounter/10f;
+			healthBar.fillAmount=scale.x;
+
+		}
+	}
+}
