@@ -153,6 +153,7 @@ public class GameManager : MonoBehaviour {
 	public void LevelCompleted(){
 		NextLevel();
 		unlockedLevel=level;	
+		persistValues();
 	}
 	
 	private void persistValues(){

@@ -16,8 +16,11 @@ public class LevelManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Debug.Log("start called");
-		// Replaces the inspector array with one of null entries, one slot per child.
 		levels = new GameObject[this.transform.childCount];
+		for(int i=0;i<levels.Length;i++){
+			levels[i]=this.transform.GetChild(i).gameObject;
+		}
+		ActivateCurrentLevel();
 	}
 	
 	void OnEnable(){

@@ -22,6 +22,15 @@ public class Loader : MonoBehaviour {
         {
             Instantiate(soundManager);	
         }
+		if(AdmobBanner.instance == null)
+        {
+            Instantiate(AdmobBanner_);	
+        }
+		if(AdmobInterstitial.instance == null)
+        {
+            Instantiate(AdmobInterstitial_);	
+        }
+		AdNetwork.loadAdNetwork();
     }
     #endregion
 }
