@@ -148,11 +148,14 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Advances first, so completing level 3 of 10 sets both level and unlockedLevel to 4.
+	/// Advances first, so completing level 3 of 10 sets level to 4 and raises unlockedLevel to 4
+	/// if it was lower.
 	/// </summary>
 	public void LevelCompleted(){
 		NextLevel();
-		unlockedLevel=level;	
+		if(level>unlockedLevel){
+			unlockedLevel=level;	
+		}
 		persistValues();
 	}
 	
@@ -162,7 +165,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	public bool isCurrenLevelLocked(){
-		if(level<=unlockedLevel){
+		if(level>unlockedLevel){
 			return true;
 		}
 		else {

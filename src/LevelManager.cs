@@ -87,6 +87,7 @@ public class LevelManager : MonoBehaviour {
 		}
 		Debug.Log("LevelManager--> failed : by :"+obj.GetType().Name);
 		failDialouge.SetActive(true);
+		levelTime.timeEnabled=false;
 		vmgr.currentVehical.setVehicleActive(false);
 		vmgr.PauseCurrentVehical();
 	}

@@ -107,6 +107,9 @@ public class JobTests {
 		Assert.False(car.gameObject.activeSelf);
 		Host.Unload(true);
 		Assert.Equal(2, gm.UnlockedLevel);
+		gm.UnlockedLevel = 5;
+		Run("play", "finish");
+		Assert.Equal(5, gm.UnlockedLevel);
 	}
 
 	static void AssertFailed(GameManager.LevelFailedReason reason) {
@@ -131,7 +134,7 @@ public class JobTests {
 	public void RoofOnTaggedObjectCrashes() {
 		Run("play", "roof Tree");
 		Assert.False(levelManager.failDialouge.activeSelf);
-		Run("roof Ground");
+		Run("roof Ground", "wait 61");
 		AssertFailed(GameManager.LevelFailedReason.Crashed);
 	}
 
@@ -156,7 +159,9 @@ public class JobTests {
 	public void LevelsStayWithinRange() {
 		gm.PreviousLevel();
 		Assert.Equal(1, gm.Level);
+		Assert.False(gm.isCurrenLevelLocked());
 		for (int i = 0; i < 12; i++) gm.NextLevel();
+		Assert.True(gm.isCurrenLevelLocked());
 		Assert.Equal(GameConfiguration.totalNumberOfLevel, gm.Level);
 		gm.PreviousLevel();
 		Assert.Equal(GameConfiguration.totalNumberOfLevel - 1, gm.Level);
