@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 public class HealthManager : MonoBehaviour {
 
-    private float floatCounter;
 	private int intCounter=10;
 	public Image healthBar;
 	public LevelManager levelManager;
@@ -36,12 +35,7 @@ public class HealthManager : MonoBehaviour {
 	void ScaleBar(){
 		// to scale down the size of the hd value
 		if(healthBar!=null){
-			floatCounter=intCounter;
-			Vector3 scale=healthBar.rectTransform.localScale;
-			// Fill is hits left over ten, so 7 left gives 0.7.
-			scale.x=(float)floatCounter/10f;
-			healthBar.fillAmount=scale.x;
-
+			healthBar.fillAmount=intCounter/10f;
 		}
 	}
 }

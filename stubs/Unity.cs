@@ -85,7 +85,7 @@ namespace UnityEngine {
 	}
 
 	public class Transform : Component {
-		public Vector3 position, localScale = new Vector3(1, 1, 1);
+		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
 		public Transform parent;
 		List<Transform> children = new List<Transform>();
@@ -97,7 +97,6 @@ namespace UnityEngine {
 			p?.children.Add(this);
 		}
 	}
-	public class RectTransform : Transform { }
 	public class Collider : Component { }
 	public class Rigidbody : Component {
 		public Vector3 velocity;
@@ -167,7 +166,6 @@ namespace UnityEngine {
 namespace UnityEngine.UI {
 	public class Image : Component {
 		public float fillAmount = 1;
-		public RectTransform rectTransform = new RectTransform();
 	}
 }
 namespace UnityEngine.SceneManagement { }
