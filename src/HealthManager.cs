@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class HealthManager : MonoBehaviour {
 
-	private int intCounter=10;
+	private int hitsLeft=10;
 	public Image healthBar;
 	public LevelManager levelManager;
 
@@ -22,11 +22,11 @@ public class HealthManager : MonoBehaviour {
 		// Only impacts faster than 2 count, and each one takes one of ten hits.
 		if(C.relativeVelocity.magnitude>2){
 			Handheld.Vibrate();
-    		intCounter--;
+    		hitsLeft--;
 			
 			// The equality check fires levelFailed only on the tenth hit; later hits push the
 			// counter below zero.
-			if(intCounter==0){
+			if(hitsLeft==0){
 				// game Over	
 				levelManager.levelFailed(this.gameObject);
 			}
@@ -35,7 +35,7 @@ public class HealthManager : MonoBehaviour {
 	void ScaleBar(){
 		// to scale down the size of the hd value
 		if(healthBar!=null){
-			healthBar.fillAmount=intCounter/10f;
+			healthBar.fillAmount=hitsLeft/10f;
 		}
 	}
 }
