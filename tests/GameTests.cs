@@ -6,8 +6,8 @@ using static Program;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts the game afresh through the example's scenes and commands.
-public class JobTests {
-	public JobTests() {
+public class GameTests {
+	public GameTests() {
 		Host.Unload(true);
 		PlayerPrefs.DeleteAll();
 		GameConstants.SelectedVehicle = 1;
